@@ -441,8 +441,8 @@ public class GameController : MonoBehaviour
     Texture2D texture;
 
     /// <summary>
-    /// The cached Sprite is stored in the Sprites value passed in, which is a struct copy, so the
-    /// static field keeps null and a new Sprite is made on every call.
+    /// The Sprite is made once per atlas entry and cached on that shared Sprites instance, so later
+    /// calls return it, whatever center they pass.
     /// </summary>
     public Sprite loadSprite(Assets.Sprites sprite, Vector2 center)
     {
