@@ -331,7 +331,7 @@ public class GameController : MonoBehaviour
                 createObject(maxX - 2, y, Assets.Sprites.WALL_RIGHT_BALCON0_1, 0, 0);
                 createObject(maxX - 1, y, Assets.Sprites.WALL_RIGHT_BALCON0_2, 0, 0);
                 createObject(maxX, y, Assets.Sprites.WALL_RIGHT_BALCON0_3, 0, 0);
-                createObject(maxX - 2, y + 1, Assets.Sprites.WALL_LEFT_BALCON1_1, 0, 0);
+                createObject(maxX - 2, y + 1, Assets.Sprites.WALL_RIGHT_BALCON1_1, 0, 0);
                 createObject(maxX - 1, y + 1, Assets.Sprites.WALL_RIGHT_BALCON1_2, 0, 0);
                 createObject(maxX, y + 1, Assets.Sprites.WALL_RIGHT_BALCON1_3, 0, 0);
                 createObject(maxX - 2, y + 2, Assets.Sprites.WALL_RIGHT_BALCON2_1, 0, 0);
