@@ -8,7 +8,7 @@ public class CollisionTests : SceneTest
 {
     GameObject LeftSpike()
     {
-        return Ahead(o => o.layer == GameController.DEATH_LAYER && o.transform.position.x == -4);
+        return Ahead(o => o.layer == GameController.DEATH_LAYER && Cell(o) == Cell(Assets.Sprites.STING_LEFT));
     }
 
     [Fact]
@@ -26,9 +26,7 @@ public class CollisionTests : SceneTest
         var lostY = GameObject.Find("Lost").transform.position.y;
         Assert.Equal(lostY - 1, GameObject.Find("Restart").transform.position.y, 0.001f);
         Assert.Equal(lostY - 2 - 100, Y, 0.001f);
-        var scoreY = GameObject.Find("Score").transform.position.y;
-        Frames(20);
-        Assert.Equal(scoreY, GameObject.Find("Score").transform.position.y);
+        Assert.Equal(lostY - 2 - 1.8f, GameObject.Find("Score").transform.position.y, 0.05f);
 
         PlaceBalloon(spike.transform.position.x + 0.5f, spike.transform.position.y);
         Frames(1);

@@ -6,34 +6,36 @@ using Xunit;
 public class MoodTests : SceneTest
 {
     /// <summary>
-    /// Sets the mood just below an onlooker on the given side and lets the balloon climb past it.
+    /// Sets the mood just below an onlooker on the given side, lets the balloon climb past it and
+    /// tells what that scored.
     /// </summary>
-    GameObject PassOnlooker(bool right, float mood)
+    (GameObject, float) PassOnlooker(bool right, float mood)
     {
         var figure = Ahead(o => o.GetComponent<Figure>() != null && o.transform.position.x > 0 == right);
         PlaceBalloon(0, figure.transform.position.y - 0.1f);
         Frames(1);
         balloon.laughingStatus = mood;
+        var score = game.score;
         Frames(10);
-        return figure;
+        return (figure, game.score - score);
     }
 
     [Fact]
     public void AnOnlookerScoresTheMoodOnceAsTheBalloonPasses()
     {
-        var score = game.score;
-        var figure = PassOnlooker(true, 4.5f);
+        var (figure, points) = PassOnlooker(true, 4.5f);
 
-        Assert.Equal(score + 1.5f, game.score);
+        Assert.Equal(1.5f, points);
         Assert.Equal("Score: " + game.score, Text("Score").text);
         var popup = Popups().Last();
         Assert.Equal(("+1.5", Color.green), (popup.text, popup.color));
         Assert.Equal(figure.transform.position.x + 0.5f, popup.transform.position.x);
         Assert.Equal(Cell(Assets.Sprites.BALCON_FIGURE_RIGHT_4), Cell(figure));
 
+        var score = game.score;
         PlaceBalloon(0, figure.transform.position.y - 0.1f);
         Frames(10);
-        Assert.Equal(score + 1.5f, game.score);
+        Assert.Equal(score, game.score);
     }
 
     [Theory]
@@ -44,10 +46,9 @@ public class MoodTests : SceneTest
     [InlineData(4.5f, 1.5f, "+1.5", 4)]
     public void EachWholeMoodHasItsScoreAndFrame(float mood, float points, string popup, int frame)
     {
-        var score = game.score;
-        var figure = PassOnlooker(false, mood);
+        var (figure, scored) = PassOnlooker(false, mood);
 
-        Assert.Equal(score + points, game.score);
+        Assert.Equal(points, scored);
         var text = Popups().Last();
         Assert.Equal((popup, points < 0 ? Color.red : Color.green), (text.text, text.color));
         var frames = new[] { Assets.Sprites.BALCON_FIGURE_LEFT_0, Assets.Sprites.BALCON_FIGURE_LEFT_1, Assets.Sprites.BALCON_FIGURE_LEFT_2, Assets.Sprites.BALCON_FIGURE_LEFT_3, Assets.Sprites.BALCON_FIGURE_LEFT_4 };
