@@ -22,7 +22,7 @@ namespace UnityEngine
 
         public static T FindAnyObjectByType<T>() where T : Object
         {
-            return (T)FindAll(typeof(T)).FirstOrDefault();
+            return FindFirstObjectByType<T>();
         }
 
         public static T FindFirstObjectByType<T>() where T : Object
