@@ -36,8 +36,8 @@ public class Figure : MonoBehaviour
                     render.sprite = gameController.loadSprite(Assets.Sprites.BALCON_FIGURE_RIGHT_1);
                 }
                 // The push is 1/dx, so it is strongest when the balloon is horizontally close and
-                // flips sign with the side; dx of zero gives an infinite velocity.
-                ballon.velocity += new Vector2(1f / (ballon.transform.position.x - transform.position.x), 0) * 30 * Time.deltaTime;
+                // flips sign with the side; it is at most 2 (dx of half a tile), as the trumpet's.
+                ballon.velocity += new Vector2(Mathf.Clamp(1f / (ballon.transform.position.x - transform.position.x), -2f, 2f), 0) * 30 * Time.deltaTime;
             }
             else
             {

@@ -21,9 +21,10 @@ public class Trompet : MonoBehaviour
     {
         if (balloonController.transform.position.y >= (transform.position.y - 0.5) && balloonController.transform.position.y <= (transform.position.y + 1.5))
         {
-            // Strength is 1/dx, away from the trumpet; this uses Time.deltaTime inside
+            // Strength is 1/dx, away from the trumpet, and at most 2 (dx of half a tile) so a
+            // balloon over the trumpet is not flung; this uses Time.deltaTime inside
             // FixedUpdate, which there equals the fixed step.
-            ballon.velocity += new Vector2(1f / (ballon.transform.position.x - transform.position.x), 0) * 30 * Time.deltaTime;
+            ballon.velocity += new Vector2(Mathf.Clamp(1f / (ballon.transform.position.x - transform.position.x), -2f, 2f), 0) * 30 * Time.deltaTime;
         }
     }
 

@@ -56,20 +56,21 @@ public class MoodTests : SceneTest
     }
 
     [Theory]
-    [InlineData(-0.6f, false)]
-    [InlineData(-0.4f, true)]
-    [InlineData(1.4f, true)]
-    [InlineData(1.6f, false)]
-    public void ATrumpetBlowsTheBalloonAwayWithinItsRows(float above, bool pushed)
+    [InlineData(-0.6f, 2f, 0f)]
+    [InlineData(-0.4f, 2f, 0.3f)]
+    [InlineData(1.4f, 2f, 0.3f)]
+    [InlineData(1.6f, 2f, 0f)]
+    [InlineData(0.5f, 0.01f, 1.2f)]
+    public void ATrumpetBlowsTheBalloonAwayWithinItsRows(float above, float away, float push)
     {
         var trumpet = Ahead(o => o.GetComponent<Trompet>() != null
             && !Generated().Any(t => t.GetComponent<Trompet>() != null && t != o && Math.Abs(t.transform.position.y - o.transform.position.y) < 3)).transform.position;
-        var x = trumpet.x < 0 ? -2 : 2;
+        var x = trumpet.x < 0 ? trumpet.x + away : trumpet.x - away;
         PlaceBalloon(x, trumpet.y + above);
         body.velocity = Vector2.zero;
         Frames(1);
 
-        Assert.Equal(pushed ? 0.6f / (x - trumpet.x) : 0, body.velocity.x, 0.001f);
+        Assert.Equal(Math.Sign(x - trumpet.x) * push, body.velocity.x, 0.001f);
     }
 
     [Fact]
