@@ -11,8 +11,8 @@ public class Figure : MonoBehaviour
         // Start is called before the first frame update
         void Start()
         {
-            // Figures spawned after this Start can still be flipped through setRight.
-            right = transform.position.x > 9;
+            // setRight, called before this Start, keeps the figure facing right.
+            right = right || transform.position.x > 9;
             render = GetComponent<SpriteRenderer>();
             gameController = GameObject.FindFirstObjectByType<GameController>();
             balloonController = GameObject.FindFirstObjectByType<BalloonController>();
