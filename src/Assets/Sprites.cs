@@ -41,6 +41,7 @@ namespace Assets
             this.x = x; 
             this.y = y;
             this.size = size;
+            this.sprite = null;
         }
 
         //Left Side
