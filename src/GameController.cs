@@ -257,7 +257,7 @@ public class GameController : MonoBehaviour
                 createObject(maxX - 2, y, Assets.Sprites.WALL_RIGHT_0, 0, 0);
                 createObject(maxX - 1, y, Assets.Sprites.WALL_RIGHT_1, 0, 0);
                 createObject(maxX, y, Assets.Sprites.WALL_RIGHT_2, 0, 0);
-                if (Mathf.PerlinNoise(minX + 3, y / 8) < 0.3)
+                if (Mathf.PerlinNoise(maxX - 3, y / 8) < 0.3)
                 {
                     createObject(maxX - 3, y, Assets.Sprites.STING_RIGHT, GameController.DEATH_LAYER, 0.5f);
                 }
@@ -301,7 +301,7 @@ public class GameController : MonoBehaviour
                 {
                     createObject(maxX - 3, y + 3, Assets.Sprites.STING_RIGHT, GameController.DEATH_LAYER, 0.5f);
                 }
-                if (Mathf.PerlinNoise(minX + 3, (y + 4) / 8) < 0.3)
+                if (Mathf.PerlinNoise(maxX - 3, (y + 4) / 8) < 0.3)
                 {
                     createObject(maxX - 3, y + 4, Assets.Sprites.STING_RIGHT, GameController.DEATH_LAYER, 0.5f);
                 }
@@ -320,7 +320,7 @@ public class GameController : MonoBehaviour
                 createObject(maxX - 2, y + 2, Assets.Sprites.WALL_RIGHT_0, 0, 0);
                 createObject(maxX - 1, y + 2, Assets.Sprites.WALL_RIGHT_1, 0, 0);
                 createObject(maxX, y + 2, Assets.Sprites.WALL_RIGHT_2, 0, 0);
-                if (Mathf.PerlinNoise(minX + 3, (y + 2) / 8) < 0.3)
+                if (Mathf.PerlinNoise(maxX - 3, (y + 2) / 8) < 0.3)
                 {
                     createObject(maxX - 3, y + 2, Assets.Sprites.STING_RIGHT, GameController.DEATH_LAYER, 0.5f);
                 }
@@ -360,7 +360,7 @@ public class GameController : MonoBehaviour
                 createObject(maxX - 2, y, Assets.Sprites.WALL_RIGHT_0, 0, 0);
                 createObject(maxX - 1, y, Assets.Sprites.WALL_RIGHT_1, 0, 0);
                 createObject(maxX, y, Assets.Sprites.WALL_RIGHT_2, 0, 0);
-                if (Mathf.PerlinNoise(minX + 3, y / 8) < 0.3)
+                if (Mathf.PerlinNoise(maxX - 3, y / 8) < 0.3)
                 {
                     createObject(maxX - 3, y, Assets.Sprites.STING_RIGHT, GameController.DEATH_LAYER, 0.5f);
                 }
