@@ -64,6 +64,7 @@ public class BalloonController : MonoBehaviour
         speedY = 0.0f;
         MapSpeedY = 1.0f;
         speedYInc = 0.01f;
+        rigidbody.rotation = 0;
         transform.position = new Vector3(0, -2.23f, 0);
         mainCamera.transform.position = new Vector3(0, 0, -10);
     }
