@@ -95,10 +95,9 @@ public class GameController : MonoBehaviour
 
             // Every generated object carries FallingObject, so this clears the whole level, hidden
             // feathers included.
-            var x = FindObjectsOfType(typeof(FallingObject));
-            foreach(FallingObject gameObject in x)
+            foreach(FallingObject fallingObject in FindObjectsOfType(typeof(FallingObject)))
             {
-                Destroy(gameObject.gameObject);
+                Destroy(fallingObject.gameObject);
             }
 
             nextLeftWallSegment = 0;
@@ -427,7 +426,7 @@ public class GameController : MonoBehaviour
 
         if (layer == GameController.DEATH_LAYER)
         {
-            var boxCollider = obj.AddComponent<BoxCollider2D>();
+            obj.AddComponent<BoxCollider2D>();
         }
         if (layer == GameController.HAPPY_LAYER)
         {
