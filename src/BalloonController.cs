@@ -14,7 +14,7 @@ public class BalloonController : MonoBehaviour
     public float laughingStatus = 2.1f;
 
     private Rigidbody2D rigidbody;
-    private CapsuleCollider2D boxCollider2D;
+    private CapsuleCollider2D capsuleCollider2D;
     private SpriteRenderer spriteRenderer;
 
     public Camera mainCamera;
@@ -40,7 +40,7 @@ public class BalloonController : MonoBehaviour
     private void Start()
     {
         rigidbody = GetComponent<Rigidbody2D>();
-        boxCollider2D = GetComponent<CapsuleCollider2D>();
+        capsuleCollider2D = GetComponent<CapsuleCollider2D>();
         spriteRenderer = gameObject.AddComponent<SpriteRenderer>();
         gameController = FindAnyObjectByType<GameController>();
         balloonString = GameObject.Find("RopeSection").GetComponent<SpriteRenderer>();
