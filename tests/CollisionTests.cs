@@ -37,8 +37,8 @@ public class CollisionTests : SceneTest
     [Fact]
     public void AWallWithoutSpikesOnlyStopsTheBalloon()
     {
-        var row = Ahead(o => o.transform.position.x == -5
-            && !Generated().Any(s => s.transform.position.x == -4 && Math.Abs(s.transform.position.y - o.transform.position.y) < 3)).transform.position.y;
+        var row = Ahead(o => o.transform.position.x == GameController.minX + 2
+            && !Generated().Any(s => s.transform.position.x == GameController.minX + 3 && Math.Abs(s.transform.position.y - o.transform.position.y) < 3)).transform.position.y;
         PlaceBalloon(-3, row);
         Frames(40, KeyCode.LeftArrow, KeyCode.DownArrow);
 
@@ -71,8 +71,8 @@ public class CollisionTests : SceneTest
         Assert.Equal(2.1f, balloon.laughingStatus);
         var now = Generated();
         Assert.Empty(now.Intersect(old));
-        Assert.Contains(now, o => o.transform.position.x == -7 && Math.Abs(o.transform.position.y - 6.77f) < 0.01f);
-        Assert.Contains(now, o => o.transform.position.x == 7 && Math.Abs(o.transform.position.y + 11.23f) < 0.01f);
+        Assert.Contains(now, o => o.transform.position.x == GameController.minX && Math.Abs(o.transform.position.y - 6.77f) < 0.01f);
+        Assert.Contains(now, o => o.transform.position.x == GameController.maxX && Math.Abs(o.transform.position.y + 11.23f) < 0.01f);
     }
 
     [Fact]

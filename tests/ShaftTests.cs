@@ -12,8 +12,8 @@ public class ShaftTests : SceneTest
         for (var row = -9; row <= 9; row++)
         {
             var y = -2.23f + row;
-            Assert.Contains(tiles, p => p.x == -7 && Math.Abs(p.y - y) < 0.01f);
-            Assert.Contains(tiles, p => p.x == 7 && Math.Abs(p.y - y) < 0.01f);
+            Assert.Contains(tiles, p => p.x == GameController.minX && Math.Abs(p.y - y) < 0.01f);
+            Assert.Contains(tiles, p => p.x == GameController.maxX && Math.Abs(p.y - y) < 0.01f);
         }
         Assert.Equal(Cell(Assets.Sprites.BALLOON_2), Cell(balloon.gameObject));
         Assert.Equal(Cell(Assets.Sprites.BALLOON_STRING), Cell(GameObject.Find("RopeSection")));
@@ -53,8 +53,8 @@ public class ShaftTests : SceneTest
         Frames(600);
         Assert.True(Y > 10);
         var generated = Generated().Select(o => o.transform.position).ToList();
-        Assert.True(generated.Where(p => p.x == -7).Max(p => p.y) >= Y + 9);
-        Assert.True(generated.Where(p => p.x == 7).Max(p => p.y) >= Y + 9);
-        Assert.All(generated, p => Assert.True(p.y >= Y - 10));
+        Assert.True(generated.Where(p => p.x == GameController.minX).Max(p => p.y) >= Y + 9);
+        Assert.True(generated.Where(p => p.x == GameController.maxX).Max(p => p.y) >= Y + 9);
+        Assert.All(generated, p => Assert.True(p.y >= Y + GameController.despawnBorder));
     }
 }
